@@ -1,11 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Ice.Services;
 using Ice.Lib.Framework;
-using Ice.Lib.Searches;
-using Ice.Lib.Customization;
-using Ice.UI.FormFunctions;
 using Ice.Core;
 using Erp.UI.Controls.Combos;
 namespace Erp.UI.Proc.EInvStatusImport

@@ -7,16 +7,12 @@ using System.IO;
 using System.Linq;
 
 using Ice.Lib;
-using Ice.Lib.DispatchProxy;
-using Ice.Lib.ExtendedProps;
 using Ice.Lib.Framework;
 using Ice.Lib.ServerDialogs;
 using Ice.Lib.ExceptionProxy;
 using Ice.Proxy.Lib;
 using Ice.Core;
 using Ice.Contracts;
-using Ice.UI;
-using Ice.UI.FormFunctions;
 using ERP = Erp;
 using Erp.Contracts.Proc.EInvStatusImport;
 using Erp.UI.Lib;
@@ -24,7 +20,6 @@ using Erp.UI.Lib;
 using Epicor.ServiceModel.Channels;
 using Epicor.ServiceModel.Utilities;
 using Epicor.Utilities;
-using Ice.Assemblies;
 
 namespace Erp.UI.Proc.EInvStatusImport
 {
