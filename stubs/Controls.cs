@@ -195,9 +195,11 @@ namespace Ice.Lib.Framework
             trans.SubmitToAgent(row["AgentID"].ToString(), Convert.ToInt64(row["AgentSchedNum"]), Convert.ToInt32(row["AgentTaskNum"]));
         }
 
+        /// <summary>Runs a toolbar or button action after writing a text box's pending edit.</summary>
         private void Run(Action action)
         {
-            Validate();
+            foreach (EpiTextBox box in boundControls.OfType<EpiTextBox>())
+                Write(box, box.Text);
             try
             {
                 action();

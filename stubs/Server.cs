@@ -88,7 +88,7 @@ namespace Ice.Proxy.Lib
 
 namespace Ice.Lib.ServerDialogs
 {
-    /// <summary>Browses a special folder of the server and gives the chosen folder relative to it.</summary>
+    /// <summary>Shows the folders below a special folder of the server; gives the chosen one relative to it.</summary>
     public class FolderDialog
     {
         /// <summary>Seam: when set, answers in place of the dialog (a test sets SelectedSubPath).</summary>
@@ -103,19 +103,28 @@ namespace Ice.Lib.ServerDialogs
 
         public string Text { get; set; }
 
-        public string SelectedSubPath { get; set; }
+        public string SelectedSubPath { get; set; } = string.Empty;
 
         public DialogResult ShowDialog()
         {
             if (Answer != null)
                 return Answer(this);
-            using (var dialog = new FolderBrowserDialog { Description = Text, SelectedPath = root })
+            var tree = new TreeView { Dock = DockStyle.Fill, PathSeparator = Path.DirectorySeparatorChar.ToString() };
+            tree.AfterSelect += (s, e) => SelectedSubPath = e.Node.FullPath;
+            AddFolders(tree.Nodes, root);
+            using (var dialog = new Form { Text = Text, Size = new System.Drawing.Size(320, 360), StartPosition = FormStartPosition.CenterParent })
             {
-                DialogResult result = dialog.ShowDialog();
-                string path = dialog.SelectedPath;
-                SelectedSubPath = path.StartsWith(root) ? path.Substring(root.Length).TrimStart('/', '\\') : path;
-                return result;
+                dialog.Controls.Add(tree);
+                dialog.Controls.Add(new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Dock = DockStyle.Bottom });
+                dialog.Controls.Add(new Button { Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Bottom });
+                return dialog.ShowDialog();
             }
+        }
+
+        private static void AddFolders(TreeNodeCollection nodes, string folder)
+        {
+            foreach (string sub in Directory.GetDirectories(folder))
+                AddFolders(nodes.Add(Path.GetFileName(sub)).Nodes, sub);
         }
     }
 }

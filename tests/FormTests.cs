@@ -152,7 +152,7 @@ public class FormTests : IDisposable
     [Fact]
     public void Generate_StopsOnMissingArchiveFolderOrEmptyList()
     {
-        Type("txtArchivePath", "nowhere");
+        Find<TextBox>("txtArchivePath").Text = "nowhere";
         Tool("Generate");
         Type("txtArchivePath", "");
         Tool("Generate");
