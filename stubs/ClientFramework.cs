@@ -78,7 +78,7 @@ namespace Ice.Lib.Framework
         }
     }
 
-    public class EpiTransaction : IDisposable
+    public class EpiTransaction
     {
         public enum NotifyType { Clear }
 
@@ -87,7 +87,7 @@ namespace Ice.Lib.Framework
 
         public EpiTransaction(object sender)
         {
-            CoreSession = sender as Session ?? (sender as EpiTransaction)?.CoreSession;
+            CoreSession = (Session)sender;
         }
 
         public Session CoreSession { get; }
@@ -136,8 +136,6 @@ namespace Ice.Lib.Framework
             if (EpiBaseForm != null)
                 EpiBaseForm.StatusText = statusTexts.Count > 0 ? statusTexts.Peek() : string.Empty;
         }
-
-        public void Dispose() => Dispose(true);
 
         public virtual void Dispose(bool disposing) { }
 

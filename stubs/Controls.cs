@@ -186,7 +186,7 @@ namespace Ice.Lib.Framework
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             base.OnFormClosed(e);
-            trans.Dispose();
+            trans.Dispose(true);
         }
 
         private void Submit()

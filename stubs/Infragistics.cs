@@ -11,21 +11,21 @@ namespace Infragistics.Win
 {
     public class Appearance { }
 
-    public enum DefaultableBoolean { Default, True, False }
+    public enum DefaultableBoolean { False }
 
-    public enum AutoCompleteMode { None, Append }
+    public enum AutoCompleteMode { Append }
 
     public enum UIElementBorderStyle { None, Rounded1 }
 }
 
 namespace Infragistics.Win.UltraWinTabs
 {
-    public enum TabStyle { Default, Excel }
+    public enum TabStyle { Excel }
 }
 
 namespace Infragistics.Win.UltraWinGrid
 {
-    public enum UltraComboStyle { DropDown, DropDownList }
+    public enum UltraComboStyle { DropDownList }
 
     public class UltraGridOverride
     {
