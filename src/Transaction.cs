@@ -419,7 +419,7 @@ namespace Erp.UI.Proc.EInvStatusImport
               else
               {                
                 // File mode browses the local machine. updateFileSelectionDisplayText runs when
-                // the dialog closes.
+                // the dialog closes with a chosen file.
                 importFileHelper.BrowseForImportFile(importFileSelectionResult);
               }
             }
@@ -431,7 +431,8 @@ namespace Erp.UI.Proc.EInvStatusImport
 
         private void importFileSelectionResult(DialogResult dr)
         {
-            updateFileSelectionDisplayText();
+            if (dr == DialogResult.OK)
+                updateFileSelectionDisplayText();
         }
 
         private void updateFileSelectionDisplayText()

@@ -46,16 +46,15 @@ namespace Erp.UI.Lib
 
         public event EventHandler FileTransferComplete;
 
-        /// <summary>Shows the local file dialog and calls back once files were chosen.</summary>
-        public void BrowseForImportFile(Action<DialogResult> filesChosen)
+        /// <summary>Shows the local file dialog, keeps the chosen files, and calls back with the dialog's result.</summary>
+        public void BrowseForImportFile(Action<DialogResult> dialogClosed)
         {
             using (var dialog = new OpenFileDialog { Filter = FileFilter, Multiselect = MultiSelect })
             {
                 DialogResult result = Answer != null ? Answer(dialog) : dialog.ShowDialog();
-                if (result != DialogResult.OK)
-                    return;
-                ImportFileList = dialog.FileNames.ToList();
-                filesChosen(result);
+                if (result == DialogResult.OK)
+                    ImportFileList = dialog.FileNames.ToList();
+                dialogClosed(result);
             }
         }
 

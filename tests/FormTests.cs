@@ -122,6 +122,9 @@ public class FormTests : IDisposable
     {
         string local = Path.Combine(server, "r2.xml");
         File.WriteAllText(local, "");
+        ImportFileHelper.Answer = d => DialogResult.Cancel;
+        Find<Button>("btnSelectFileList").PerformClick();
+        Assert.Empty(errors);
         ImportFileHelper.Answer = d => { Assert.StartsWith("Response Files", d.Filter); d.FileName = local; return DialogResult.OK; };
         Find<Button>("btnSelectFileList").PerformClick();
         Assert.Equal(local, Find<TextBox>("txtSelectFileList").Text);
@@ -131,6 +134,9 @@ public class FormTests : IDisposable
         Assert.True(File.Exists(Desktop("r2.xml")));
         Assert.True(Find<MainPanel>("mainPanel1").Enabled);
         Assert.Equal("The import was submitted.", form.StatusText);
+        ImportFileHelper.Answer = d => DialogResult.Cancel;
+        Find<Button>("btnSelectFileList").PerformClick();
+        Assert.Equal(local, Row["ResponseFilePathList"]);
     }
 
     [Fact]
