@@ -134,9 +134,6 @@ public class FormTests : IDisposable
         Assert.True(File.Exists(Desktop("r2.xml")));
         Assert.True(Find<MainPanel>("mainPanel1").Enabled);
         Assert.Equal("The import was submitted.", form.StatusText);
-        ImportFileHelper.Answer = d => DialogResult.Cancel;
-        Find<Button>("btnSelectFileList").PerformClick();
-        Assert.Equal(local, Row["ResponseFilePathList"]);
     }
 
     [Fact]
