@@ -88,9 +88,9 @@ namespace Erp.UI.Proc.EInvStatusImport
         {
             // A schedule number of 0 locks RecurringTask. ReportParms_ColumnChanged also resets
             // RecurringTask to false in that case.
-            RowRule rrAgentSchedNumerZero = new RowRule("AgentSchedNum", RuleCondition.EQUALTO, (object)0);
-            rrAgentSchedNumerZero.AddAction(RuleAction.AddControlSettings(this, "ReportParam.RecurringTask", SettingStyle.READONLY));
-            ReportParmsView.AddRowRule(rrAgentSchedNumerZero);
+            RowRule rrAgentSchedNumZero = new RowRule("AgentSchedNum", RuleCondition.EQUALTO, (object)0);
+            rrAgentSchedNumZero.AddAction(RuleAction.AddControlSettings(this, "ReportParam.RecurringTask", SettingStyle.READONLY));
+            ReportParmsView.AddRowRule(rrAgentSchedNumZero);
 
             // Once a task number above 0 exists, the schedule number can no longer be edited.
             RowRule rrAgentTaskZero = new RowRule("AgentTaskNum", RuleCondition.GREATERTHAN, (object)0);
@@ -133,15 +133,15 @@ namespace Erp.UI.Proc.EInvStatusImport
             adapter.RunDirect();
         }
 
-        protected override void adapterSubmitToAgent(string agentID, long angetSchedNum, int agentTaskNum)
+        protected override void adapterSubmitToAgent(string agentID, long agentSchedNum, int agentTaskNum)
         {
 			preSubmit();
-            adapter.SubmitToAgent(agentID, angetSchedNum, agentTaskNum);
+            adapter.SubmitToAgent(agentID, agentSchedNum, agentTaskNum);
         }
 
-        protected override void adapterGetParamsFromAgent(string agentID, long angetSchedNum, int agentTaskNum)
+        protected override void adapterGetParamsFromAgent(string agentID, long agentSchedNum, int agentTaskNum)
         {
-            adapter.GetParamsFromAgent(agentID, angetSchedNum, agentTaskNum);
+            adapter.GetParamsFromAgent(agentID, agentSchedNum, agentTaskNum);
         }
 
         #endregion
