@@ -88,12 +88,12 @@ namespace Erp.UI.Proc.EInvStatusImport
         {
             // A schedule number of 0 locks RecurringTask. ReportParms_ColumnChanged also resets
             // RecurringTask to false in that case.
-            RowRule rrAgentSchedNumZero = new RowRule("AgentSchedNum", RuleCondition.EQUALTO, (object)0);
+            RowRule rrAgentSchedNumZero = new RowRule("AgentSchedNum", RuleCondition.EQUALTO, 0);
             rrAgentSchedNumZero.AddAction(RuleAction.AddControlSettings(this, "ReportParam.RecurringTask", SettingStyle.READONLY));
             ReportParmsView.AddRowRule(rrAgentSchedNumZero);
 
             // Once a task number above 0 exists, the schedule number can no longer be edited.
-            RowRule rrAgentTaskZero = new RowRule("AgentTaskNum", RuleCondition.GREATERTHAN, (object)0);
+            RowRule rrAgentTaskZero = new RowRule("AgentTaskNum", RuleCondition.GREATERTHAN, 0);
             rrAgentTaskZero.AddAction(RuleAction.AddControlSettings(this, "ReportParam.AgentSchedNum", SettingStyle.READONLY));
           ReportParmsView.AddRowRule(rrAgentTaskZero);
 
@@ -191,8 +191,7 @@ namespace Erp.UI.Proc.EInvStatusImport
         /// <returns></returns>
         public bool GetDefaults()
         {
-            bool seedData = false;
-            seedData = adapter.GetDefaults();
+            bool seedData = adapter.GetDefaults();
             // Notify is raised only when a row exists, since it reads the current row.
             if (ReportParmsView.dataView.Count > 0)
                 ReportParmsView.Notify(new EpiNotifyArgs(this, ReportParmsView.Row, ReportParmsView.Column));
@@ -290,9 +289,7 @@ namespace Erp.UI.Proc.EInvStatusImport
 
         protected override bool adapterGetNewParameters()
         {
-            bool seedData = true;
-            seedData = adapter.GetNewParameters();
-            return seedData;
+            return adapter.GetNewParameters();
         }
         #region UI Event Handlers
         /// <summary>
